@@ -38,5 +38,11 @@ namespace WPFRibbonDigitalClock
                 this.ClockBackground = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.RibbonBarBackground;
             });
         }
+
+        /// <summary>
+        /// Parameterless signature used to cast the anonymous method, since Dispatcher.Invoke takes
+        /// a plain Delegate.
+        /// </summary>
+        private delegate void RefreshDelegate();
     }
 }
