@@ -1,0 +1,9 @@
+namespace MelbeLio.WPF.RibbonControl
+{
+    /// <summary>
+    /// Marks a half-height control that a RibbonHalfButtonGroup can hold.
+    /// </summary>
+    public interface IRibbonHalfControl
+    {
+    }
+}
