@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using DNBSoft.WPF.RibbonControl;
+using MelbeLio.WPF.RibbonControl;
 using System.Windows.Controls;
 
 namespace RibbonDemonstration {

@@ -20,7 +20,7 @@ namespace RibbonDemonstration
         /// </summary>
         private void blueButton_Click(object sender, RoutedEventArgs e)
         {
-            RibbonStyleHandler.reStyle(RibbonStyleHandler.Style.Blue);
+            RibbonStyleHandler.reStyle(RibbonStyleHandler.Style.LightBlue);
         }
 
         private void grayButton_Click(object sender, RoutedEventArgs e)

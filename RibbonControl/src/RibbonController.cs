@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Windows;
@@ -92,6 +93,32 @@ namespace MelbeLio.WPF.RibbonControl
         internal RibbonBar SelectedBar
         {
             get { return selected; }
+        }
+
+        /// <summary>
+        /// Every control of every bar, collapsed groups included.
+        /// </summary>
+        internal List<RibbonControlBase> getControls()
+        {
+            List<RibbonControlBase> found = new List<RibbonControlBase>();
+            foreach (RibbonBar bar in Ribbons)
+                findControls(bar, found);
+            return found;
+        }
+
+        /// <summary>
+        /// Walks the logical tree, which reaches bars that are not shown and the controls of a
+        /// collapsed group in its popup.
+        /// </summary>
+        internal static void findControls(object node, List<RibbonControlBase> found)
+        {
+            DependencyObject element = node as DependencyObject;
+            if (element == null)
+                return;
+            if (element is RibbonControlBase)
+                found.Add((RibbonControlBase)element);
+            foreach (object child in LogicalTreeHelper.GetChildren(element))
+                findControls(child, found);
         }
 
         private void fit(double width)
