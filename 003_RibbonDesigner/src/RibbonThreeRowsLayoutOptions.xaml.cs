@@ -51,13 +51,13 @@ namespace RibbonDesigner {
                 // The child is looked up by the entry's text, so entries must match names that
                 // getElement knows.
                 RibbonThreeRowsLayout.Position pos = b.getPosition(parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString()));
-                if (pos == RibbonThreeRowsLayout.Position.Top) {
+                if (pos == RibbonThreeRowsLayout.Position.top) {
                     topRadioButton.IsChecked = true;
                 }
-                else if (pos == RibbonThreeRowsLayout.Position.Middle) {
+                else if (pos == RibbonThreeRowsLayout.Position.middle) {
                     middleRadioButton.IsChecked = true;
                 }
-                else if (pos == RibbonThreeRowsLayout.Position.Bottom) {
+                else if (pos == RibbonThreeRowsLayout.Position.bottom) {
                     bottomRadioButton.IsChecked = true;
                 }                
             }

@@ -45,10 +45,10 @@ namespace RibbonDesigner {
                 topRadioButton.IsChecked = false;
                 bottomRadioButton.IsChecked = false;
                 RibbonTwoRowsLayout.Position pos = b.getPosition(parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString()));
-                if (pos == RibbonTwoRowsLayout.Position.Top) {
+                if (pos == RibbonTwoRowsLayout.Position.top) {
                     topRadioButton.IsChecked = true;
                 }
-                else if (pos == RibbonTwoRowsLayout.Position.Bottom) {
+                else if (pos == RibbonTwoRowsLayout.Position.bottom) {
                     bottomRadioButton.IsChecked = true;
                 }
             }
@@ -76,17 +76,19 @@ namespace RibbonDesigner {
         }
 
         private void topRadioButton_Checked(object sender, RoutedEventArgs e) {
-            // The child must be a RibbonHalfButtonGroup or the cast throws. It is taken out of the
-            // bottom row before being added to the top.
+            // The child must be a RibbonHalfButtonGroup or the cast throws. It is taken out of both
+            // rows before being added to the top, so that it stands there once.
             RibbonHalfButtonGroup rhbg = (RibbonHalfButtonGroup)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
             b.BottomChildren.Remove(rhbg);
+            b.TopChildren.Remove(rhbg);
             b.TopChildren.Add(rhbg);
         }
 
         private void bottomRadioButton_Checked(object sender, RoutedEventArgs e) {
-            // This mirrors the top case: the child leaves the top row and joins the bottom.
+            // This mirrors the top case: the child leaves both rows and joins the bottom.
             RibbonHalfButtonGroup rhbg = (RibbonHalfButtonGroup)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
             b.TopChildren.Remove(rhbg);
+            b.BottomChildren.Remove(rhbg);
             b.BottomChildren.Add(rhbg);
         }
     }

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
+using System.Xml.Linq;
 using MelbeLio.WPF.RibbonControl;
 
 namespace RibbonDesigner
@@ -314,29 +315,304 @@ namespace RibbonDesigner
                 throw new Exception("Variable not in ribbon");
         }
 
+        /// <summary>
+        /// Removes the selected node with everything under it: from its parent control, from the
+        /// tree and from both maps. The root stays.
+        /// </summary>
         private void removeChildButton_Click(object sender, RoutedEventArgs e)
         {
-
+            TreeViewItem item = (TreeViewItem)contentTreeView.SelectedItem;
+            if (item == null)
+            {
+                MessageBox.Show(this, "No node selected", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+            }
+            else if (item.Tag.ToString().Equals("base"))
+            {
+                MessageBox.Show(this, "Invalid node selected", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+            }
+            else
+            {
+                TreeViewItem parentItem = (TreeViewItem)item.Parent;
+                System.Collections.IList holder = getHoldingCollection(item);
+                if (holder != null)
+                    holder.Remove(variables[item.Header.ToString()]);
+                // The parent is selected before the node leaves the tree, because the selection
+                // handler casts the selected item without a null check.
+                parentItem.IsSelected = true;
+                parentItem.Items.Remove(item);
+                forgetVariables(item);
+                // The parent's panel is built again, so that a layout's child list no longer names
+                // the removed node.
+                contentTreeView_SelectedItemChanged(this, null);
+            }
         }
 
         private void moveUpButton_Click(object sender, RoutedEventArgs e)
         {
-
+            moveSelected(-1);
         }
 
         private void moveDownButton_Click(object sender, RoutedEventArgs e)
         {
-
+            moveSelected(1);
         }
 
+        /// <summary>
+        /// Moves the selected node one place among its siblings, and its control one place in the
+        /// collection of the parent control that holds it. At either end nothing moves.
+        /// </summary>
+        /// <param name="step">-1 for up, 1 for down</param>
+        private void moveSelected(int step)
+        {
+            TreeViewItem item = (TreeViewItem)contentTreeView.SelectedItem;
+            if (item == null || item.Tag.ToString().Equals("base"))
+                return;
+            TreeViewItem parentItem = (TreeViewItem)item.Parent;
+            int index = parentItem.Items.IndexOf(item);
+            if (index + step < 0 || index + step >= parentItem.Items.Count)
+                return;
+            System.Collections.IList holder = getHoldingCollection(item);
+            if (holder != null)
+            {
+                int place = holder.IndexOf(variables[item.Header.ToString()]);
+                // ObservableCollection's Move, whatever its item type, so that a moved bar stays
+                // the one shown.
+                if (place + step >= 0 && place + step < holder.Count)
+                    holder.GetType().GetMethod("Move").Invoke(holder, new object[] { place, place + step });
+            }
+            // The node leaves the tree for a moment, so its parent holds the selection meanwhile.
+            parentItem.IsSelected = true;
+            parentItem.Items.Remove(item);
+            parentItem.Items.Insert(index + step, item);
+            item.IsSelected = true;
+        }
+
+        /// <summary>
+        /// The collection of the parent control that holds the node's control: the controller's
+        /// bars, the parent's children, or the layout row that holds it (null where it is in no
+        /// row).
+        /// </summary>
+        private System.Collections.IList getHoldingCollection(TreeViewItem item)
+        {
+            TreeViewItem parentItem = (TreeViewItem)item.Parent;
+            Object parent = variables[parentItem.Header.ToString()];
+            UIElement element = (UIElement)variables[item.Header.ToString()];
+            switch (parentItem.Tag.ToString())
+            {
+                case "base":
+                    return controller.Ribbons;
+                case "ribbonbar":
+                    return ((RibbonBar)parent).Children;
+                case "ribbongroupbox":
+                    return ((RibbonGroupBox)parent).Children;
+                case "ribbonpreviewboxes":
+                    return ((RibbonPreviewBoxes)parent).Children;
+                case "ribbonhalfbuttongroup":
+                    return ((RibbonHalfButtonGroup)parent).Children;
+                case "ribbon3rowslayout":
+                    RibbonThreeRowsLayout threeRows = (RibbonThreeRowsLayout)parent;
+                    switch (threeRows.getPosition(element))
+                    {
+                        case RibbonThreeRowsLayout.Position.top:
+                            return threeRows.TopChildren;
+                        case RibbonThreeRowsLayout.Position.middle:
+                            return threeRows.MiddleChildren;
+                        case RibbonThreeRowsLayout.Position.bottom:
+                            return threeRows.BottomChildren;
+                    }
+                    return null;
+                case "ribbon2rowslayout":
+                    RibbonTwoRowsLayout twoRows = (RibbonTwoRowsLayout)parent;
+                    switch (twoRows.getPosition(element))
+                    {
+                        case RibbonTwoRowsLayout.Position.top:
+                            return twoRows.TopChildren;
+                        case RibbonTwoRowsLayout.Position.bottom:
+                            return twoRows.BottomChildren;
+                    }
+                    return null;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Takes the node and every node under it out of variables and treeItems.
+        /// </summary>
+        private void forgetVariables(TreeViewItem item)
+        {
+            foreach (TreeViewItem child in item.Items)
+                forgetVariables(child);
+            variables.Remove(item.Header.ToString());
+            treeItems.Remove(item.Header.ToString());
+        }
+
+        /// <summary>
+        /// Writes the whole tree to an XML file: for each node its tag, variable name and the
+        /// values that the panels edit, with its row where its parent is a layout.
+        /// </summary>
         private void saveButton_Click(object sender, RoutedEventArgs e)
         {
-
+            try
+            {
+                System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+                saveFileDialog.Filter = "Ribbon designs (*.xml)|*.xml";
+                saveFileDialog.InitialDirectory = System.Environment.CurrentDirectory;
+                if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    saveNode((TreeViewItem)contentTreeView.Items[0]).Save(saveFileDialog.FileName);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Error saving file", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+            }
         } 
 
+        private XElement saveNode(TreeViewItem item)
+        {
+            string name = item.Header.ToString();
+            Object value = variables[name];
+            XElement node = new XElement("node", new XAttribute("tag", item.Tag), new XAttribute("name", name));
+            if (value is RibbonBar)
+            {
+                node.SetAttributeValue("text", ((RibbonBar)value).Text);
+            }
+            else if (value is RibbonGroupBox)
+            {
+                node.SetAttributeValue("text", ((RibbonGroupBox)value).Text);
+                node.SetAttributeValue("labelButton", ((RibbonGroupBox)value).ShowLabelButton);
+            }
+            else if (value is RibbonControlBase)
+            {
+                RibbonControlBase control = (RibbonControlBase)value;
+                node.SetAttributeValue("text", control.Text);
+                // Images are kept by their UriSource, as generateSource_Click writes them.
+                if (control.Image != null)
+                    node.SetAttributeValue("image", ((BitmapImage)control.Image).UriSource.ToString());
+                node.SetAttributeValue("subMenu", control.SubMenu != null);
+                Object parent = variables[((TreeViewItem)item.Parent).Header.ToString()];
+                if (parent is RibbonThreeRowsLayout)
+                    node.SetAttributeValue("row", ((RibbonThreeRowsLayout)parent).getPosition(control));
+                else if (parent is RibbonTwoRowsLayout)
+                    node.SetAttributeValue("row", ((RibbonTwoRowsLayout)parent).getPosition(control));
+            }
+            foreach (TreeViewItem child in item.Items)
+                node.Add(saveNode(child));
+            return node;
+        }
+
+        /// <summary>
+        /// Clears the designer and builds it again from a file written by Save: the same controls,
+        /// names, values, rows and order, in the preview as well.
+        /// </summary>
         private void loadButton_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+                openFileDialog.Filter = "Ribbon designs (*.xml)|*.xml";
+                openFileDialog.InitialDirectory = System.Environment.CurrentDirectory;
+                if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    // Read whole before anything is cleared, so that a file that is not XML
+                    // leaves the designer as it was.
+                    XElement design = XElement.Load(openFileDialog.FileName);
+                    TreeViewItem root = (TreeViewItem)contentTreeView.Items[0];
+                    root.IsSelected = true;
+                    foreach (TreeViewItem child in root.Items)
+                        forgetVariables(child);
+                    root.Items.Clear();
+                    controller.Ribbons.Clear();
+                    foreach (XElement child in design.Elements())
+                        loadNode(child, root);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Error loading file", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+            }
+        }
 
+        /// <summary>
+        /// Creates the node's control with its values, adds it to its parent's control as the
+        /// generated source does, registers it in both maps and the tree, then loads its children.
+        /// </summary>
+        private void loadNode(XElement node, TreeViewItem parentItem)
+        {
+            string tag = (string)node.Attribute("tag");
+            string name = (string)node.Attribute("name");
+            string text = (string)node.Attribute("text");
+            string row = (string)node.Attribute("row");
+            Object value;
+            switch (tag)
+            {
+                case "ribbonbar": value = new RibbonBar(); break;
+                case "ribbongroupbox": value = new RibbonGroupBox(); break;
+                case "ribbonbutton": value = new RibbonButton(); break;
+                case "ribbondoublebutton": value = new RibbonDoubleButton(); break;
+                case "ribbonpreviewboxes": value = new RibbonPreviewBoxes(); break;
+                case "ribbonpreviewbox": value = new RibbonPreviewBox(); break;
+                case "ribbon2rowslayout": value = new RibbonTwoRowsLayout(); break;
+                case "ribbon3rowslayout": value = new RibbonThreeRowsLayout(); break;
+                case "ribbonhalfbuttongroup": value = new RibbonHalfButtonGroup(); break;
+                case "ribbonhalfbutton": value = new RibbonHalfButton(); break;
+                case "ribbonthirdlabel": value = new RibbonThirdLabel(); break;
+                default: throw new Exception(tag + " is not a ribbon element");
+            }
+            if (value is RibbonBar)
+            {
+                ((RibbonBar)value).Text = text;
+            }
+            else if (value is RibbonGroupBox)
+            {
+                ((RibbonGroupBox)value).Text = text;
+                ((RibbonGroupBox)value).ShowLabelButton = (bool)node.Attribute("labelButton");
+            }
+            else
+            {
+                RibbonControlBase control = (RibbonControlBase)value;
+                control.Text = text;
+                if (node.Attribute("image") != null)
+                    control.Image = new BitmapImage(new Uri((string)node.Attribute("image"), UriKind.RelativeOrAbsolute));
+                if ((bool)node.Attribute("subMenu"))
+                    control.SubMenu = new ContextMenu();
+            }
+
+            Object parent = variables[parentItem.Header.ToString()];
+            switch (parentItem.Tag.ToString())
+            {
+                case "base":
+                    controller.addRibbonBar((RibbonBar)value);
+                    break;
+                case "ribbonbar":
+                    ((RibbonBar)parent).addRibbonGroupBox((RibbonGroupBox)value);
+                    break;
+                case "ribbongroupbox":
+                    ((RibbonGroupBox)parent).addRibbonComponent((IRibbonResizing)value);
+                    break;
+                case "ribbonpreviewboxes":
+                    ((RibbonPreviewBoxes)parent).addRibbonPreviewBox((RibbonPreviewBox)value);
+                    break;
+                case "ribbon3rowslayout":
+                    ((RibbonThreeRowsLayout)parent).addRibbonComponent((RibbonThreeRowsLayout.Position)Enum.Parse(typeof(RibbonThreeRowsLayout.Position), row), (IRibbonResizing)value);
+                    break;
+                case "ribbon2rowslayout":
+                    ((RibbonTwoRowsLayout)parent).addRibbonComponent((RibbonTwoRowsLayout.Position)Enum.Parse(typeof(RibbonTwoRowsLayout.Position), row), (IRibbonResizing)value);
+                    break;
+                case "ribbonhalfbuttongroup":
+                    ((RibbonHalfButtonGroup)parent).addComponent((IRibbonHalfControl)value);
+                    break;
+            }
+            setVariable(name, value);
+            TreeViewItem item = new TreeViewItem();
+            item.Header = name;
+            item.Tag = tag;
+            parentItem.Items.Add(item);
+            parentItem.IsExpanded = true;
+            treeItems.Add(name, item);
+            foreach (XElement child in node.Elements())
+                loadNode(child, item);
         }
 
         /// <summary>
