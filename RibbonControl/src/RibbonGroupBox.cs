@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace MelbeLio.WPF.RibbonControl
 {
@@ -113,6 +114,10 @@ namespace MelbeLio.WPF.RibbonControl
                     popupBorder.Child = null;
                     Content = frame;
                 }
+                // The controller measures the bar again at once: each element up to the window is
+                // marked, so that none answers with the size it measured before.
+                for (DependencyObject element = this; element is UIElement; element = VisualTreeHelper.GetParent(element))
+                    ((UIElement)element).InvalidateMeasure();
             }
         }
 
