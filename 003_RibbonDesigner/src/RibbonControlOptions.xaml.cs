@@ -7,17 +7,21 @@ using System.Windows.Media.Imaging;
 using MelbeLio.WPF.RibbonControl;
 
 namespace RibbonDesigner {
-    public partial class RibbonPreviewBoxOptions : UserControl {
+    /// <summary>
+    /// The panel of the buttons, preview boxes, half buttons and third labels: text, variable name,
+    /// image and sub-menu, each shown where the element's generated source writes it.
+    /// </summary>
+    public partial class RibbonControlOptions : UserControl {
 
         private Window1 parentWindow;
-        private RibbonPreviewBox b;
-        private String varName; 
+        private RibbonControlBase b;
+        private String varName;
 
         /// <summary>
-        /// Text and image are shown before the handlers are attached, so opening the panel changes
-        /// nothing on the element.
+        /// Fields are filled before the handlers are attached, so opening the panel changes nothing
+        /// on the element.
         /// </summary>
-        public RibbonPreviewBoxOptions(Window1 parentWindow, RibbonPreviewBox b, String varName) {
+        public RibbonControlOptions(Window1 parentWindow, RibbonControlBase b, String varName, bool editsText, bool editsSubMenu) {
             InitializeComponent();
             this.parentWindow = parentWindow;
             this.b = b;
@@ -25,6 +29,7 @@ namespace RibbonDesigner {
 
             varTextBox.Text = varName;
             nameTextBox.Text = b.Text;
+            subMenuCheckBox.IsChecked = b.SubMenu != null;
 
             // The preview receives a copy, and an element without an image leaves the preview
             // blank.
@@ -32,8 +37,19 @@ namespace RibbonDesigner {
                 previewImage.Source = b.Image.Clone();
             }
 
+            if (!editsText) {
+                nameLabel.Visibility = Visibility.Collapsed;
+                nameTextBox.Visibility = Visibility.Collapsed;
+            }
+            if (!editsSubMenu) {
+                subMenuCheckBox.Visibility = Visibility.Collapsed;
+            }
+
             varTextBox.TextChanged += new TextChangedEventHandler(varTextBox_TextChanged);
             nameTextBox.TextChanged += new TextChangedEventHandler(nameTextBox_TextChanged);
+            // Checked and Unchecked share one handler, which reads the new state.
+            subMenuCheckBox.Checked += new RoutedEventHandler(subMenuCheckBox_Checked);
+            subMenuCheckBox.Unchecked += new RoutedEventHandler(subMenuCheckBox_Checked);
         }
 
         private void nameTextBox_TextChanged(object sender, TextChangedEventArgs e) {
@@ -74,6 +90,13 @@ namespace RibbonDesigner {
             catch (Exception ex) {
                 MessageBox.Show(parentWindow, "Error loading image", "Error", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
             }
+        }
+
+        /// <summary>
+        /// Checked gives the element a new, empty sub-menu; unchecked takes it away.
+        /// </summary>
+        private void subMenuCheckBox_Checked(object sender, RoutedEventArgs e) {
+            b.SubMenu = subMenuCheckBox.IsChecked.Value ? new ContextMenu() : null;
         }
 
     }
