@@ -229,5 +229,20 @@ namespace MelbeLio.WPF.RibbonControl
                 }
             };
         }
+
+        /// <summary>
+        /// Adds a row of the given height to a layout's rows, and returns the collection that it
+        /// shows.
+        /// </summary>
+        internal static ObservableCollection<T> addRow<T>(StackPanel rows, double height) where T : UIElement
+        {
+            StackPanel row = new StackPanel();
+            row.Orientation = Orientation.Horizontal;
+            row.Height = height;
+            rows.Children.Add(row);
+            ObservableCollection<T> children = new ObservableCollection<T>();
+            mirror(children, row);
+            return children;
+        }
     }
 }

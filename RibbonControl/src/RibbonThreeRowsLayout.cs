@@ -18,9 +18,9 @@ namespace MelbeLio.WPF.RibbonControl
         public RibbonThreeRowsLayout()
         {
             StackPanel rows = new StackPanel();
-            TopChildren = addRow(rows);
-            MiddleChildren = addRow(rows);
-            BottomChildren = addRow(rows);
+            TopChildren = addRow<RibbonThirdLabel>(rows, RowHeight / 3);
+            MiddleChildren = addRow<RibbonThirdLabel>(rows, RowHeight / 3);
+            BottomChildren = addRow<RibbonThirdLabel>(rows, RowHeight / 3);
             Content = rows;
         }
 
@@ -51,17 +51,6 @@ namespace MelbeLio.WPF.RibbonControl
                 MiddleChildren.Add(label);
             else if (position == Position.bottom)
                 BottomChildren.Add(label);
-        }
-
-        private static ObservableCollection<RibbonThirdLabel> addRow(StackPanel rows)
-        {
-            StackPanel row = new StackPanel();
-            row.Orientation = Orientation.Horizontal;
-            row.Height = RowHeight / 3;
-            rows.Children.Add(row);
-            ObservableCollection<RibbonThirdLabel> children = new ObservableCollection<RibbonThirdLabel>();
-            mirror(children, row);
-            return children;
         }
     }
 }

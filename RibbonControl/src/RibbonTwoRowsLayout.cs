@@ -17,8 +17,8 @@ namespace MelbeLio.WPF.RibbonControl
         public RibbonTwoRowsLayout()
         {
             StackPanel rows = new StackPanel();
-            TopChildren = addRow(rows);
-            BottomChildren = addRow(rows);
+            TopChildren = addRow<RibbonHalfButtonGroup>(rows, RowHeight / 2);
+            BottomChildren = addRow<RibbonHalfButtonGroup>(rows, RowHeight / 2);
             Content = rows;
         }
 
@@ -45,17 +45,6 @@ namespace MelbeLio.WPF.RibbonControl
                 TopChildren.Add(group);
             else if (position == Position.bottom)
                 BottomChildren.Add(group);
-        }
-
-        private static ObservableCollection<RibbonHalfButtonGroup> addRow(StackPanel rows)
-        {
-            StackPanel row = new StackPanel();
-            row.Orientation = Orientation.Horizontal;
-            row.Height = RowHeight / 2;
-            rows.Children.Add(row);
-            ObservableCollection<RibbonHalfButtonGroup> children = new ObservableCollection<RibbonHalfButtonGroup>();
-            mirror(children, row);
-            return children;
         }
     }
 }
