@@ -34,17 +34,19 @@ namespace RibbonDesigner {
                 }
             }
            
-            // Handlers are attached only after the fields are filled, so the initial text and
-            // selection neither rename the variable nor set the radio buttons.
+            // Handlers are attached only after the fields are filled, so the initial text does not
+            // rename the variable; the radio buttons are then set once for the preselected child.
             varTextBox.TextChanged += new TextChangedEventHandler(varTextBox_TextChanged);
             childrenElements.SelectionChanged += new SelectionChangedEventHandler(childrenElements_SelectionChanged);
+            childrenElements_SelectionChanged(childrenElements, null);
         }
 
         private void childrenElements_SelectionChanged(object sender, SelectionChangedEventArgs e) {
 
             if (childrenElements.SelectedItem != null) {
                 // All three are cleared first, so a child found in no row leaves none checked.
-                // Setting one to true also runs its Checked handler.
+                // Setting one to true also runs its Checked handler, which leaves a child that is
+                // already in that row where it is.
                 topRadioButton.IsChecked = false;
                 middleRadioButton.IsChecked = false;
                 bottomRadioButton.IsChecked = false;
@@ -85,9 +87,17 @@ namespace RibbonDesigner {
         }
 
         private void topRadioButton_Checked(object sender, RoutedEventArgs e) {
-            // Removing the child from all three rows first keeps it in exactly one row. Only
-            // RibbonThirdLabel children can be placed; any other type fails the cast.
+            // With no child selected nothing moves, and a child already in this row (checked here
+            // only to show its row) keeps its place. Removing the child from all three rows first
+            // keeps it in exactly one row. Only RibbonThirdLabel children can be placed; any other
+            // type fails the cast.
+            if (childrenElements.SelectedItem == null) {
+                return;
+            }
             RibbonControlBase rcb = (RibbonControlBase)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
+            if (b.getPosition(rcb) == RibbonThreeRowsLayout.Position.top) {
+                return;
+            }
             b.TopChildren.Remove((RibbonThirdLabel)rcb);
             b.MiddleChildren.Remove((RibbonThirdLabel)rcb);
             b.BottomChildren.Remove((RibbonThirdLabel)rcb);
@@ -95,7 +105,13 @@ namespace RibbonDesigner {
         }
 
         private void middleRadioButton_Checked(object sender, RoutedEventArgs e) {
+            if (childrenElements.SelectedItem == null) {
+                return;
+            }
             RibbonControlBase rcb = (RibbonControlBase)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
+            if (b.getPosition(rcb) == RibbonThreeRowsLayout.Position.middle) {
+                return;
+            }
             b.TopChildren.Remove((RibbonThirdLabel)rcb);
             b.MiddleChildren.Remove((RibbonThirdLabel)rcb);
             b.BottomChildren.Remove((RibbonThirdLabel)rcb);
@@ -103,7 +119,13 @@ namespace RibbonDesigner {
         }
 
         private void bottomRadioButton_Checked(object sender, RoutedEventArgs e) {
+            if (childrenElements.SelectedItem == null) {
+                return;
+            }
             RibbonControlBase rcb = (RibbonControlBase)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
+            if (b.getPosition(rcb) == RibbonThreeRowsLayout.Position.bottom) {
+                return;
+            }
             b.TopChildren.Remove((RibbonThirdLabel)rcb);
             b.MiddleChildren.Remove((RibbonThirdLabel)rcb);
             b.BottomChildren.Remove((RibbonThirdLabel)rcb);

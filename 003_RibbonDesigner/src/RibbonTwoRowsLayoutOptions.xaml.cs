@@ -14,7 +14,8 @@ namespace RibbonDesigner {
 
         /// <summary>
         /// The setup matches the three-row panel: one entry per child header, the first
-        /// preselected, and handlers attached afterwards so that filling triggers nothing.
+        /// preselected, and handlers attached afterwards so that filling triggers nothing. The
+        /// radio buttons are then set once for the preselected child.
         /// </summary>
         public RibbonTwoRowsLayoutOptions(Window1 parentWindow, RibbonTwoRowsLayout b, String varName, TreeViewItem tvItem) {
             InitializeComponent();
@@ -36,6 +37,7 @@ namespace RibbonDesigner {
            
             varTextBox.TextChanged += new TextChangedEventHandler(varTextBox_TextChanged);
             childrenElements.SelectionChanged += new SelectionChangedEventHandler(childrenElements_SelectionChanged);
+            childrenElements_SelectionChanged(childrenElements, null);
         }
 
         private void childrenElements_SelectionChanged(object sender, SelectionChangedEventArgs e) {
@@ -76,19 +78,30 @@ namespace RibbonDesigner {
         }
 
         private void topRadioButton_Checked(object sender, RoutedEventArgs e) {
-            // The child must be a RibbonHalfButtonGroup or the cast throws. It is taken out of both
-            // rows before being added to the top, so that it stands there once.
+            // The child must be a RibbonHalfButtonGroup or the cast throws. With no child selected
+            // nothing moves, and a child already in the top row (checked here only to show its
+            // row) keeps its place. Otherwise it leaves the bottom row and joins the top.
+            if (childrenElements.SelectedItem == null) {
+                return;
+            }
             RibbonHalfButtonGroup rhbg = (RibbonHalfButtonGroup)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
+            if (b.getPosition(rhbg) == RibbonTwoRowsLayout.Position.top) {
+                return;
+            }
             b.BottomChildren.Remove(rhbg);
-            b.TopChildren.Remove(rhbg);
             b.TopChildren.Add(rhbg);
         }
 
         private void bottomRadioButton_Checked(object sender, RoutedEventArgs e) {
-            // This mirrors the top case: the child leaves both rows and joins the bottom.
+            // This mirrors the top case: the child leaves the top row and joins the bottom.
+            if (childrenElements.SelectedItem == null) {
+                return;
+            }
             RibbonHalfButtonGroup rhbg = (RibbonHalfButtonGroup)parentWindow.getElement(((ListBoxItem)childrenElements.SelectedItem).Content.ToString());
+            if (b.getPosition(rhbg) == RibbonTwoRowsLayout.Position.bottom) {
+                return;
+            }
             b.TopChildren.Remove(rhbg);
-            b.BottomChildren.Remove(rhbg);
             b.BottomChildren.Add(rhbg);
         }
     }
