@@ -16,6 +16,18 @@ namespace WPFRibbonDigitalClock
             // Called once with null so the brushes match the current theme at once, without
             // waiting for a change; the handler never reads its argument.
             RibbonStyleHandler_StyleChanged(null);
+            // The static event would keep an unloaded control alive and restyled, so it lets go
+            // when unloaded and subscribes once more, with the current colours, when loaded again.
+            Unloaded += delegate
+            {
+                MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChanged -= new MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChangedHandler(RibbonStyleHandler_StyleChanged);
+            };
+            Loaded += delegate
+            {
+                MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChanged -= new MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChangedHandler(RibbonStyleHandler_StyleChanged);
+                MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChanged += new MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChangedHandler(RibbonStyleHandler_StyleChanged);
+                RibbonStyleHandler_StyleChanged(null);
+            };
         }
 
         private void RibbonStyleHandler_StyleChanged(MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChangedEventArgs args)

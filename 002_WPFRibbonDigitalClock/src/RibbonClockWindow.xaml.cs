@@ -51,8 +51,10 @@ namespace WPFRibbonDigitalClock
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Stops the clock's own updating when the window closes.
+            // Stops the clock's own updating when the window closes, and lets go of the static
+            // style event, which would otherwise keep the closed window alive and restyled.
             this.clock.AutoUpdate = false;
+            MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChanged -= new MelbeLio.WPF.RibbonControl.RibbonStyleHandler.StyleChangedHandler(RibbonStyleHandler_StyleChanged);
         }
     }
 }
