@@ -26,7 +26,7 @@ namespace RibbonDemonstration
         /// Wired to the "Save QAT" button. It writes one Guid per line to qat.config in the working
         /// folder, replacing any earlier file.
         /// </summary>
-        private void loadButton_Click(object sender, RoutedEventArgs e)
+        private void saveButton_Click(object sender, RoutedEventArgs e)
         {
             StreamWriter write = null;
             try
@@ -56,7 +56,7 @@ namespace RibbonDemonstration
         /// Wired to the "Load QAT" button. A missing file or any line that is not a Guid, blank
         /// lines included, throws before loadButtons is called.
         /// </summary>
-        private void saveButton_Click(object sender, RoutedEventArgs e)
+        private void loadButton_Click(object sender, RoutedEventArgs e)
         {
             MessageBox.Show("This only works for clipboard group QAT buttons, anything other will be ignore.\r\n\r\nBasically I havn't added a value to .ControlID to all the controls", "Warning", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             StreamReader read = null;

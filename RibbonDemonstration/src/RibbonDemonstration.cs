@@ -161,7 +161,6 @@ namespace RibbonDemonstration {
 
 
 
-            box = new RibbonGroupBox();
             RibbonTwoRowsLayout half_buttons_layout = new RibbonTwoRowsLayout();
             RibbonHalfButtonGroup half_g;
             RibbonHalfButton half_b;
@@ -299,29 +298,16 @@ namespace RibbonDemonstration {
 
 
 
-            // `box` now points to a new group box, and only this one is added to the bar, holding
-            // the two-row half-button layout as the Font group.
+            // `box` now points to a new group box, added to the bar and holding the two-row
+            // half-button layout as the Font group.
             box = new RibbonGroupBox();
             box.Text = "Font";
             box.Children.Add(half_buttons_layout);
-            RibbonGroupBox two_row_l_box = new RibbonGroupBox();
             bar.Children.Add(box);
 
             box = new RibbonGroupBox();
             box.Text = "Full Buttons";
             bar.Children.Add(box);
-            Button b1 = new Button();
-            b1.Content = "BUTTON 1";
-            b1.Height = 80;
-            b1.Margin = new Thickness(0.5);
-            Button b2 = new Button();
-            b2.Content = "BUTTON 2";
-            b2.Height = 80;
-            b2.Margin = new Thickness(0.5);
-            Button b3 = new Button();
-            b3.Content = "BUTTON 3";
-            b3.Height = 80;
-            b3.Margin = new Thickness(0.5);
             // Only `button` and `button1` are added to this group; `button` starts selected and
             // `button1` starts disabled.
             RibbonButton button = new RibbonButton();
@@ -598,7 +584,7 @@ namespace RibbonDemonstration {
             w.ApplicationMenu.MasterApplicationButtons.Add(amb_exit);
             // Index 0 points to amb_exit only while it is the first master button in the
             // collection; adding another one earlier would move the handler to that button.
-            w.ApplicationMenu.MasterApplicationButtons[0].Clicked += new System.Windows.Input.MouseButtonEventHandler(EntryPoint_Clicked);
+            w.ApplicationMenu.MasterApplicationButtons[0].Clicked += new System.Windows.Input.MouseButtonEventHandler(amb_exit_Clicked);
 
             w.ApplicationButton.Image = new System.Windows.Media.Imaging.BitmapImage(new Uri(Environment.CurrentDirectory + standard_graphics + "order_now.png"));
 
@@ -637,7 +623,7 @@ namespace RibbonDemonstration {
         /// <summary>
         /// Bound to the exit master button.
         /// </summary>
-        private static void EntryPoint_Clicked(object sender, System.Windows.Input.MouseButtonEventArgs e) {
+        private static void amb_exit_Clicked(object sender, System.Windows.Input.MouseButtonEventArgs e) {
             // Process.Kill ends the process at once, so the Application's normal shutdown, window
             // Closing and Closed events and any pending work never run.
             System.Diagnostics.Process.GetCurrentProcess().Kill();
