@@ -183,34 +183,34 @@ namespace RibbonDesigner
                             if (sw.Value.Equals("RibbonButton"))
                             {
                                 name = getUniqueVariableName("ribbonButton");
-                                ribbonComponent = (Object)new RibbonButton();
+                                ribbonComponent = new RibbonButton();
                                 ((RibbonButton)ribbonComponent).Text = name;
                                 newItem.Tag = "ribbonbutton";
                             }
                             else if (sw.Value.Equals("RibbonDoubleButton"))
                             {
                                 name = getUniqueVariableName("ribbonDoubleButton");
-                                ribbonComponent = (Object)new RibbonDoubleButton();
+                                ribbonComponent = new RibbonDoubleButton();
                                 ((RibbonDoubleButton)ribbonComponent).Text = name;
                                 newItem.Tag = "ribbondoublebutton";
                             }
                             else if (sw.Value.Equals("RibbonPreviewBoxes"))
                             {
                                 name = getUniqueVariableName("ribbonPreviewBoxes");
-                                ribbonComponent = (Object)new RibbonPreviewBoxes();
+                                ribbonComponent = new RibbonPreviewBoxes();
                                 ((RibbonPreviewBoxes)ribbonComponent).Text = name;
                                 newItem.Tag = "ribbonpreviewboxes";
                             }
                             else if (sw.Value.Equals("RibbonTwoRowsLayout"))
                             {
                                 name = getUniqueVariableName("ribbon2RowsLayout");
-                                ribbonComponent = (Object)new RibbonTwoRowsLayout();
+                                ribbonComponent = new RibbonTwoRowsLayout();
                                 newItem.Tag = "ribbon2rowslayout";
                             }
                             else if (sw.Value.Equals("RibbonThreeRowsLayout"))
                             {
                                 name = getUniqueVariableName("ribbon3RowsLayout");
-                                ribbonComponent = (Object)new RibbonThreeRowsLayout();
+                                ribbonComponent = new RibbonThreeRowsLayout();
                                 newItem.Tag = "ribbon3rowslayout";
                             }
                             RibbonGroupBox box = (RibbonGroupBox)variables[((TreeViewItem)contentTreeView.SelectedItem).Header.ToString()];
@@ -684,11 +684,9 @@ namespace RibbonDesigner
                             results = results + key + ".Image = null;\r\n";
                         break;
                     case "ribbon2rowslayout":
-                        RibbonTwoRowsLayout trl = (RibbonTwoRowsLayout)value;
                         results += "RibbonTwoRowsLayout " + key + " = new RibbonTwoRowsLayout();\r\n";
                         break;
                     case "ribbonhalfbuttongroup":
-                        RibbonHalfButtonGroup hbg = (RibbonHalfButtonGroup)value;
                         results += "RibbonHalfButtonGroup " + key + " = new RibbonHalfButtonGroup();\r\n";
                         break;
                     case "ribbonhalfbutton":
@@ -700,7 +698,6 @@ namespace RibbonDesigner
                             results = results + key + ".Image = null;\r\n";
                         break;
                     case "ribbon3rowslayout":
-                        RibbonThreeRowsLayout tsrl = (RibbonThreeRowsLayout)value;
                         results += "RibbonThreeRowsLayout " + key + " = new RibbonThreeRowsLayout();\r\n";
                         break;
                     case "ribbonthirdlabel":
@@ -758,17 +755,17 @@ namespace RibbonDesigner
                     // from the live layout. A child in no row is written as Position.unset.
                     case "ribbon3rowslayout":
                         output += header + ".addRibbonComponent(";
-                        RibbonThreeRowsLayout even = (RibbonThreeRowsLayout)variables[header];
-                        RibbonThirdLabel even2 = (RibbonThirdLabel)variables[((TreeViewItem)i.Items[j]).Header.ToString()];
-                        if (even.getPosition(even2) == RibbonThreeRowsLayout.Position.top)
+                        RibbonThreeRowsLayout threeRowsLayout = (RibbonThreeRowsLayout)variables[header];
+                        RibbonThirdLabel thirdLabel = (RibbonThirdLabel)variables[((TreeViewItem)i.Items[j]).Header.ToString()];
+                        if (threeRowsLayout.getPosition(thirdLabel) == RibbonThreeRowsLayout.Position.top)
                         {
                             output += "RibbonThreeRowsLayout.Position.top";
                         }
-                        else if (even.getPosition(even2) == RibbonThreeRowsLayout.Position.middle)
+                        else if (threeRowsLayout.getPosition(thirdLabel) == RibbonThreeRowsLayout.Position.middle)
                         {
                             output += "RibbonThreeRowsLayout.Position.middle";
                         }
-                        else if (even.getPosition(even2) == RibbonThreeRowsLayout.Position.bottom)
+                        else if (threeRowsLayout.getPosition(thirdLabel) == RibbonThreeRowsLayout.Position.bottom)
                         {
                             output += "RibbonThreeRowsLayout.Position.bottom";
                         }
@@ -780,13 +777,13 @@ namespace RibbonDesigner
                         break;
                     case "ribbon2rowslayout":
                         output += header + ".addRibbonComponent(";
-                        RibbonTwoRowsLayout odd = (RibbonTwoRowsLayout)variables[header];
-                        RibbonHalfButtonGroup odd2 = (RibbonHalfButtonGroup)variables[((TreeViewItem)i.Items[j]).Header.ToString()];
-                        if (odd.getPosition(odd2) == RibbonTwoRowsLayout.Position.top)
+                        RibbonTwoRowsLayout twoRowsLayout = (RibbonTwoRowsLayout)variables[header];
+                        RibbonHalfButtonGroup halfButtonGroup = (RibbonHalfButtonGroup)variables[((TreeViewItem)i.Items[j]).Header.ToString()];
+                        if (twoRowsLayout.getPosition(halfButtonGroup) == RibbonTwoRowsLayout.Position.top)
                         {
                             output += "RibbonTwoRowsLayout.Position.top";
                         }
-                        else if (odd.getPosition(odd2) == RibbonTwoRowsLayout.Position.bottom)
+                        else if (twoRowsLayout.getPosition(halfButtonGroup) == RibbonTwoRowsLayout.Position.bottom)
                         {
                             output += "RibbonTwoRowsLayout.Position.bottom";
                         }
