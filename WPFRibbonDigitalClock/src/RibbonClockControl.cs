@@ -37,15 +37,7 @@ namespace WPFRibbonDigitalClock
             Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (RefreshDelegate)delegate()
             {
                 this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
                 this.DotBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.GroupText;
-
-                this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.DotBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.GroupText;
-
-                this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
 
                 this.ClockBackground = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.RibbonBarBackground;
             });

@@ -23,15 +23,7 @@ namespace WPFRibbonDigitalClock
             Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, (RefreshDelegate)delegate()
             {
                 this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
                 this.clock.DotBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.GroupText;
-
-                this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.clock.DotBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.GroupText;
-
-                this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
-                this.clock.DigitBrush = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.ButtonNormalText;
 
                 this.clock.ClockBackground = MelbeLio.WPF.RibbonControl.RibbonStyleHandler.RibbonBarBackground;
             });
